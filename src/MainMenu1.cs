@@ -1,0 +1,19 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MainMenu1 : MonoBehaviour
+{
+    public void LoadScenedie(int sceneId)
+    {
+        StartCoroutine(LoadSceneAs(sceneId));
+    }
+    IEnumerator LoadSceneAs(int sceneId)
+    {
+        SceneManager.LoadSceneAsync(sceneId);
+
+        yield return null;
+        
+    }
+}
