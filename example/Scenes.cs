@@ -105,7 +105,7 @@ public static class Scenes
         var quest = Make("questmonsters", shown: false);
         var quests = new[] { (30, 3), (30, -3), (34, 3), (34, -3) }
             .Select((p, i) => Monster("quest" + (i + 1), p.Item1, p.Item2, 100, "p", potions.gameObject, false, quest)).ToArray();
-        var spawns = new[] { (-30, -30), (-36, -30), (-30, -36), (-36, -36), (-33, -42) }
+        var spawns = new[] { (-30, -30), (-60, -30), (-30, -60), (-60, -60), (-45, -80) }
             .Select((p, i) => Monster("spawn" + (i + 1), p.Item1, p.Item2, 100, "", potions.gameObject, false)).ToArray();
         foreach (var monster in quests.Concat(spawns))
         {
