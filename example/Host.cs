@@ -61,7 +61,7 @@ public static class Host
                     return;
             }
         }
-        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException)
         {
             Console.WriteLine("can't read: " + line);
             return;

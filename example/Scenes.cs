@@ -98,7 +98,9 @@ public static class Scenes
 
         var player = Make("player");
         player.AddComponent<Collider>();
-        Make("area", 0, 1.5f, false, player).AddComponent<AttackArea>().gameObject.AddComponent<Collider>().radius = 1.5f;
+        var area = Make("area", 0, 1.5f, false, player);
+        area.AddComponent<Collider>().radius = 1.5f;
+        area.AddComponent<AttackArea>();
         player.AddComponent<att>();
         player.AddComponent<soundwalk>().run = Sound(player, "steps");
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static JobTests;
 
