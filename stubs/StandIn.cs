@@ -137,8 +137,13 @@ namespace UnityEngine
             }
         }
 
+        // A coroutine can't start on an inactive object; one whose object is deactivated later is stopped by StopInactive.
         internal static void Run(MonoBehaviour owner, IEnumerator body)
         {
+            if (!owner.gameObject.activeInHierarchy)
+            {
+                return;
+            }
             var routine = new Routine { owner = owner, body = body };
             Resume(routine);
             if (!routine.done)
@@ -149,11 +154,6 @@ namespace UnityEngine
 
         static void Resume(Routine routine)
         {
-            if (!routine.owner.gameObject.activeInHierarchy)
-            {
-                routine.done = true;
-                return;
-            }
             try
             {
                 routine.done = !routine.body.MoveNext();
