@@ -11,6 +11,7 @@ using UnityEngine.UI;
 public static class Host
 {
     static readonly Dictionary<string, string> seen = new Dictionary<string, string>();
+    static readonly string unturned = new Quaternion(0, 0, 0, 1).ToString();
     static int loads;
 
     public static void Main()
@@ -85,7 +86,7 @@ public static class Host
             var sound = o.GetComponent<AudioSource>();
             var rotation = o.transform.rotation.ToString();
             Note(o.name, (o.activeInHierarchy ? "shown at " : "hidden at ") + o.transform.position);
-            Note(o.name + " turned", rotation == new Quaternion(0, 0, 0, 1).ToString() ? "" : rotation);
+            Note(o.name + " turned", rotation == unturned ? "" : rotation);
             Note(o.name + " text", o.GetComponent<Text>()?.text ?? o.GetComponent<TextMeshProUGUI>()?.text);
             Note(o.name + " fill", o.GetComponent<Image>()?.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
             Note(o.name + " plays", o.GetComponent<Animator>()?.state ?? "");
