@@ -101,9 +101,9 @@ public class Dialogue : MonoBehaviour
             chikf.SetActive(false);
             forta.text = Texll[0] ;
             yield return new WaitForSeconds(2);
+            p = 2;
         }
         forta.text = "";
-        p = 2;
         yield return null;
         
     }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,6 +24,7 @@ public class potion : MonoBehaviour
         if(o==1)
         {
             say.text ="";
+            o = 0;
         }
     }
 
@@ -44,8 +46,14 @@ public class potion : MonoBehaviour
             p-=4;
             po+=2;
             say.text = hi[0];
-            o = 1;
+            StartCoroutine(shown());
             boxx.SetActive(true);
         }
+    }
+
+    IEnumerator shown()
+    {
+        yield return new WaitForSeconds(2);
+        o = 1;
     }
 }

@@ -95,6 +95,9 @@ public class JobTests
         Play("press r", "wait 0.1");
         Assert.Equal(850, Get<HpBar>("hp").RHp);
         Assert.Equal("2", Get<Text>("potioncount").text);
+        Assert.Equal("Two potions! Press r to drink one.", Get<Text>("potionsay").text);
+        Play("wait 2");
+        Assert.Equal("", Get<Text>("potionsay").text);
     }
 
     [Fact]
@@ -221,6 +224,8 @@ public class JobTests
         Play("press t", "wait 2.1");
         Assert.False(Shown("dialogue"));
         Assert.True(Shown("chick"));
+        Play("press q", "wait 2.1");
+        Assert.Equal(0, Get<Dialogue>("player").p);
         Play("move player -20 0 1");
         Assert.Equal("There it is! Press q.", Words("saytext"));
         Play("press q");
