@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class att : MonoBehaviour
 {
-    GameObject attaceArea;
+    GameObject attackArea;
     bool attacking;
     float timer;
     float attackTime = 0.25f;
     void Start()
     {
-        attaceArea = transform.GetChild(0).gameObject;
+        attackArea = transform.GetChild(0).gameObject;
     }
 
     void Update()
@@ -26,7 +26,7 @@ public class att : MonoBehaviour
             {
                 timer = 0;
                 attacking = false;
-                attaceArea.SetActive(attacking);
+                attackArea.SetActive(attacking);
             }
         }
     }
@@ -34,6 +34,6 @@ public class att : MonoBehaviour
     void Attack()
     {
         attacking = true;
-        attaceArea.SetActive(attacking);
+        attackArea.SetActive(attacking);
     }
 }

@@ -7,12 +7,12 @@ public class mixso : MonoBehaviour
     public Slider volumeSlider;
     public AudioMixer mixer;
 
-    private float valuee;
+    private float volume;
 
     void Start()
     {
-        mixer.GetFloat("volum", out valuee);
-        volumeSlider.value = valuee;
+        mixer.GetFloat("volum", out volume);
+        volumeSlider.value = volume;
     }
 
     public void SetVolume()

@@ -8,9 +8,9 @@ public class tiammm : MonoBehaviour
 
     void Update()
     {
-        Vector3 frot = who.position - whop.position;
-        whop.rotation = Quaternion.LookRotation(frot);
+        Vector3 direction = who.position - whop.position;
+        whop.rotation = Quaternion.LookRotation(direction);
 
-        print(whop.position.ToString() +"  "+who.position.ToString()+ frot.ToString());
+        print(whop.position.ToString() +"  "+who.position.ToString()+ direction.ToString());
     }
 }

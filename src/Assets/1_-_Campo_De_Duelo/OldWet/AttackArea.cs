@@ -4,13 +4,13 @@ public class AttackArea : MonoBehaviour
 
 {
     private int damage =150;
-    private void OnTriggerEnter(Collider colider)
+    private void OnTriggerEnter(Collider other)
 
     {
 
-        if (colider.GetComponent<forBoss>() != null)
+        if (other.GetComponent<forBoss>() != null)
         {
-            colider.GetComponent<forBoss>().TakeDamage(damage);
+            other.GetComponent<forBoss>().TakeDamage(damage);
         }
     }
 }
