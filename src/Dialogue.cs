@@ -85,7 +85,7 @@ public class Dialogue : MonoBehaviour
         
     }
 
-    public void uiio()
+    public void questKill()
     {
         j++;
         if(j>=4)

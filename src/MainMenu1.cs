@@ -7,9 +7,9 @@ public class MainMenu1 : MonoBehaviour
 {
     public void LoadScenedie(int sceneId)
     {
-        StartCoroutine(LoadSceneAs(sceneId));
+        StartCoroutine(LoadSceneAsync(sceneId));
     }
-    IEnumerator LoadSceneAs(int sceneId)
+    IEnumerator LoadSceneAsync(int sceneId)
     {
         SceneManager.LoadSceneAsync(sceneId);
 

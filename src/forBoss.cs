@@ -17,7 +17,7 @@ public class forBoss : MonoBehaviour
     public GameObject fooo,me,fore;
     public string ta;
     public string[] endding;
-    IEnumerator job()
+    IEnumerator ending()
     {
         forend.SetActive(true);
         foreach(string i in endding)
@@ -27,10 +27,10 @@ public class forBoss : MonoBehaviour
         }
         SceneManager.LoadSceneAsync(3);
         yield return new WaitForSeconds(10f);
-        bak();
+        backToMenu();
     }
 
-    void bak()
+    void backToMenu()
     {
         SceneManager.LoadSceneAsync(0);
     }
@@ -62,7 +62,7 @@ public class forBoss : MonoBehaviour
             I++;
             if(ta == "y")
             {
-                StartCoroutine(job());
+                StartCoroutine(ending());
             }
             if(ta == "yo")
             {
@@ -70,7 +70,7 @@ public class forBoss : MonoBehaviour
             }
             else if(ta == "p")
             {
-                me.GetComponent<Dialogue>().uiio();
+                me.GetComponent<Dialogue>().questKill();
             }
             foranimator.SetActive(false);
         }

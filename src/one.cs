@@ -18,7 +18,7 @@ public class one : MonoBehaviour
     public AudioSource sound;
     void Start()
     {
-        StartCoroutine(onee());
+        StartCoroutine(intro());
         knin.SetActive(false);
         els.SetActive(false);
         els2.SetActive(false);
@@ -32,7 +32,7 @@ public class one : MonoBehaviour
         }
     }
 
-    IEnumerator onee()
+    IEnumerator intro()
     {
         st1.SetActive(true);
         yield return new WaitForSeconds(1f);

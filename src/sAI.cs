@@ -38,7 +38,7 @@ public class sAI : MonoBehaviour
         {
             stalkerEnemy.GetComponent<Animator>().Play("attt");
             t++;
-            StartCoroutine(hitt());
+            StartCoroutine(hit());
             print("Hi");
         }
         else
@@ -51,7 +51,7 @@ public class sAI : MonoBehaviour
         }
     }
 
-    public IEnumerator hitt(){
+    public IEnumerator hit(){
         print("ahhhhhhh jab");
         if(Vector3.Distance(transform.position, target2.position) <= 3.5f && t/(400+t2*200) >=1 &&t2!=1)
         {

@@ -20,14 +20,14 @@ public class KnifeAttack : MonoBehaviour
     {
         if(Input.GetButtonDown("Fire1"))
         {
-            StartCoroutine(Att());
+            StartCoroutine(Attack());
             print("AAAAAAAAAAAAA");
 
         }
     }
 
 
-   public IEnumerator Att()
+   public IEnumerator Attack()
     {
         
         animm.GetComponent<Animator>().Play("Knife-Attack555");

@@ -30,14 +30,14 @@ public class KnifeAttack1 : MonoBehaviour
     {
         if(Input.GetButtonDown("Fire1"))
         {
-            StartCoroutine(Attaa());
+            StartCoroutine(Attack());
            
 
         }
     }
 
 
-   public IEnumerator Attaa()
+   public IEnumerator Attack()
     {
         
         anima.GetComponent<Animator>().Play("Knife-Attack555");

@@ -34,14 +34,14 @@ public class KnifeAttack2 : MonoBehaviour
     {
         if(Input.GetButtonDown("Fire1"))
         {
-            StartCoroutine(Attaa());
+            StartCoroutine(Attack());
            
 
         }
     }
 
 
-   public IEnumerator Attaa()
+   public IEnumerator Attack()
     {
         
         anima.GetComponent<Animator>().Play("Knife-Attack555");
