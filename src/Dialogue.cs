@@ -148,9 +148,9 @@ public class Dialogue : MonoBehaviour
                 }
         if (i  == 0)
         {
-            foreach (string io in Tex1)
+            foreach (string line in Tex1)
             {
-                forwa.text = io;
+                forwa.text = line;
                 yield return new WaitForSeconds(2);
             }
             forwa.text = "";
@@ -229,10 +229,10 @@ public class Dialogue : MonoBehaviour
                 ramm.SetActive(true);
                 dialogue.SetActive(true);
               
-                foreach(string o in Texx)
+                foreach(string line in Texx)
                 {
                     Diname.text = namer;
-                Di.text = o;
+                Di.text = line;
                 yield return new WaitForSeconds(2);
                 }
 

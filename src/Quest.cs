@@ -24,9 +24,9 @@ public class Quest : MonoBehaviour
             print("Open");
             soundelse.clip = sound;
             soundelse.Play();
-            foreach(string i in tex)
+            foreach(string line in tex)
             {
-                whathappen.text = i;
+                whathappen.text = line;
                 yield return new WaitForSeconds(3f);
             }
             
@@ -42,9 +42,9 @@ public class Quest : MonoBehaviour
             soundelse.clip = sound;
             soundelse.Play();
 
-            foreach(string j in tex)
+            foreach(string line in tex)
             {
-                whathappen.text = j;
+                whathappen.text = line;
                 yield return new WaitForSeconds(3f);
             }
             

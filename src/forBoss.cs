@@ -20,9 +20,9 @@ public class forBoss : MonoBehaviour
     IEnumerator ending()
     {
         forend.SetActive(true);
-        foreach(string i in endding)
+        foreach(string line in endding)
         {
-            end.text = i;
+            end.text = line;
             yield return new WaitForSeconds(3f);
         }
         SceneManager.LoadSceneAsync(3);

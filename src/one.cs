@@ -42,17 +42,17 @@ public class one : MonoBehaviour
         yield return new WaitForSeconds(1f);
         forst.SetActive(false);
 
-        foreach(string i in Tex)
+        foreach(string line in Tex)
         {
-                    Diname.text = i;
+                    Diname.text = line;
                 yield return new WaitForSeconds(2f);
         }
             Diname.text ="";
             bod.SetActive(true);
-        foreach(string i in Tex2) 
+        foreach(string line in Tex2) 
         {
             sound.Play();
-                Diname.text = i;
+                Diname.text = line;
                 yield return new WaitForSeconds(2f);
         }
             Diname.text = "";
@@ -72,9 +72,9 @@ public class one : MonoBehaviour
             bod.SetActive(false);
             story.SetActive(true);
 
-        foreach(string i in Tex3)
+        foreach(string line in Tex3)
         {
-                    Disto.text = i;
+                    Disto.text = line;
                 yield return new WaitForSeconds( 2f);
         }
             y = 1;
@@ -86,9 +86,9 @@ public class one : MonoBehaviour
             els.SetActive(true);
          els2.SetActive(true);
         
-        foreach(string j in Tex4)
+        foreach(string line in Tex4)
         {
-                    Diname.text = j;
+                    Diname.text = line;
                 yield return new WaitForSeconds( 2f);
         }
             Diname.text = "";
